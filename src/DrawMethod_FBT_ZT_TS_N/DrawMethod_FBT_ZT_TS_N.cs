@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Web.UI.WebControls;
+using Mrx.Plugin;
+using Point = Mrx.Plugin.Point;
+
+using MainFormWithIterface;
+namespace DrawMethod_FBT_ZT_TS_N
+{
+    public class DrawMethod_FBT_ZT_TS_N : MainFormWithIterface.IDrawMethod
+    {
+        public (string[], Action<Dictionary<string, string>, Dictionary<string, double>, List<ulong>>) DrawMethod()
+        {
+            return (new string[] { "FBT_ZT_TS_N" }, (s, d, tempIds) =>
+            {
+
+                double H = d["GLH"];//房间高度
+                double H2 = d["TSH"];//踢脚线高度
+                double G = d["GLL2"];//房间长度L2
+                double L1 = d["TSL1"];//踢脚线水平长度l1
+                double L2 = d["TSL2"];//踢脚线水平长度l2
+                double L3 = d["TSL3"];//踢脚线水平长度l3
+                double W1 = d["TSW1"];//踢脚线垂直宽度w1
+                double W2 = d["TSW2"];//踢脚线垂直宽度w2
+                double W3 = d["TSW3"];//踢脚线垂直宽度w3
+                double P = d["P"] * Math.PI / 180;//俯仰角
+                double B = d["a"] * Math.PI / 180;//a角度
+                double H3 = H + H2;
+                double L3d = W1 / Math.Sin(B);
+                double L4d = W2 / Math.Sin(B);
+                double L5d = W3 / Math.Sin(B);
+                double data2 = L3d + (G - L1) * Math.Tan(Math.PI / 2 - B);
+                double data5 = L3d - (L1 + L2 - G) * Math.Tan(Math.PI / 2 - B);
+                double data7 = L3d - (L1 + L2 + L3 - G) * Math.Tan(Math.PI / 2 - B);
+                double data8 = P;
+                double data9 = P;
+                double data10 = P;
+                double data11 = P;
+                double data12 = P;
+                double data13 = P;
+                double x = d["x"];//插入点x
+                double y = d["y"];//插入点y
+                double z = d["z"];//插入点z
+                double angle = d["北偏角"] + B - Math.PI / 2;
+
+                Point[] data = new Point[4] { new Point(-data2,L1-G,-H/ Math.Cos(data8)-data2* Math.Tan(data8)) , new Point(-data2, L1 - G, -H3) , new Point(L4d - data2, L1 - G, -H3) , new Point(L4d - data2, L1 - G, -H / Math.Cos(data8) + (L4d - data2) * Math.Tan(data8)) };
+                ulong a = CCreateObject.CreatePline(ref data[0], data.Length, true);
+                Point[] data1 = new Point[4] { new Point(-data5,L2+L1-G,-H/ Math.Cos(data9)-data5* Math.Tan(data9)) , new Point(-data5, L2 + L1 - G, -H3) , new Point(L4d - data5, L2 + L1 - G, -H3) , new Point(L4d - data5, L2 + L1 - G, -H/ Math.Cos(data9)+(L4d - data5)* Math.Tan(data9)) };
+                ulong b = CCreateObject.CreatePline(ref data1[0], data1.Length, true);
+                Point[] data13a = new Point[4] { new Point(-data5,L2+L1-G,-H / Math.Cos(data10) - data5 * Math.Tan(data10)) , new Point(-data5, L2 + L1 - G, -H3) , new Point(-(data5 - L5d), L2 + L1 - G, -H3) , new Point(-(data5 - L5d), L2 + L1 - G, -H / Math.Cos(data10) - (data5 - L5d) * Math.Tan(data10)) };
+                ulong c = CCreateObject.CreatePline(ref data13a[0], data13a.Length, true);
+                Point[] data14a = new Point[4] { new Point(-data7,L1+L2+L3-G,-H / Math.Cos(data11) - data7 * Math.Tan(data11)) , new Point(-data7, L1 + L2 + L3 - G, -H3) , new Point(-(data7 - L5d), L1 + L2 + L3 -G, -H3) , new Point(-(data7 - L5d), L1 + L2 + L3 - G, -H / Math.Cos(data11) - (data7 - L5d) * Math.Tan(data11)) };
+                ulong dd = CCreateObject.CreatePline(ref data14a[0], data14a.Length, true);
+                Point[] data15a = new Point[4] { new Point(L4d -data5- L5d,L1+L2-G,-H / Math.Cos(data12) + (L4d - data5 - L5d) * Math.Tan(data12)) , new Point(L4d - data5 - L5d, L1 + L2 - G, -H3) , new Point(L4d -data5, L1 + L2 - G, -H3) , new Point(L4d -data5, L1 + L2 - G, -H / Math.Cos(data12) + (L4d - data5) * Math.Tan(data12)) };
+                ulong e = CCreateObject.CreatePline(ref data15a[0], data15a.Length, true);
+                Point[] data16a = new Point[4] { new Point(-(data7 - L4d + L5d),L1+L2+L3-G,-H / Math.Cos(data13) - (data7 - L4d + L5d) * Math.Tan(data13)) , new Point(-(data7 - L4d + L5d), L1 + L2 + L3 - G, -H3) , new Point(-(data7 - L4d),L1+L2+L3-G,-H3) , new Point(-(data7 - L4d),L1+L2+L3-G,-H / Math.Cos(data13) - (data7 - L4d) * Math.Tan(data13)) };
+                ulong f = CCreateObject.CreatePline(ref data16a[0], data16a.Length, true);
+                ulong[] idstemp = new ulong[] { a, b };
+                ulong[] idstemp2 = new ulong[] { c, dd };
+                ulong[] idstemp3 = new ulong[] { e, f };
+                //拉伸构建立体边框
+                ulong s1 = CCreateObject.LoftSolid(ref idstemp[0], idstemp.Length);
+                ulong s2 = CCreateObject.LoftSolid(ref idstemp2[0], idstemp2.Length);
+                ulong s3 = CCreateObject.LoftSolid(ref idstemp3[0], idstemp3.Length);
+
+                //布尔结合板
+                ulong[] idstemp4 = new ulong[] { s1, s2, s3 };
+                ulong ss3 = CCreateObject.BoolUnion(ref idstemp4[0], idstemp4.Length);
+
+
+                CCreateObject.ObjectDelete(a);
+                CCreateObject.ObjectDelete(b);
+                CCreateObject.ObjectDelete(c);
+                CCreateObject.ObjectDelete(dd);
+                CCreateObject.ObjectDelete(e);
+                CCreateObject.ObjectDelete(f);
+                CCreateObject.ObjectTransform_Z(ss3, angle);
+                CCreateObject.ObjectMove(ss3, new Point(0, 0, 0), new Point(x, y, z));
+
+                foreach (var param in s)
+                {
+                    Tools.AddXData(ss3, param.Key, param.Value);
+                }
+                foreach (var param in d)
+                {
+                    Tools.AddXData(ss3, param.Key, param.Value.ToString());
+                }
+
+                Color c2 = (Color)new WebColorConverter().ConvertFromString(s["color"]);
+                Tools.SetObjectColor(ss3, c2.R, c2.G, c2.B);
+            }
+            );
+        }
+    }
+}
