@@ -16,7 +16,7 @@ public class DrawMethodTests
         ["x"] = 1000, ["y"] = 2000, ["z"] = 3000, ["北偏角"] = Math.PI / 2,
     };
 
-    //像宿主一样按名称取动作并调用，返回留在图中的对象
+    //像宿主一样经 IDrawMethod 取动作并调用，返回留在图中的唯一对象
     Entity Draw()
     {
         CCreateObject.Drawing.Clear();
