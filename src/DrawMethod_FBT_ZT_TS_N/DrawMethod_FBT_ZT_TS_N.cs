@@ -38,21 +38,21 @@ namespace DrawMethod_FBT_ZT_TS_N
                 double z = d["z"];//插入点z
                 double angle = d["北偏角"] + B - Math.PI / 2;
 
-                Point[] data = new Point[4] { new Point(-data2,L1-G,-H/ Math.Cos(P)-data2* Math.Tan(P)) , new Point(-data2, L1 - G, -H3) , new Point(L4d - data2, L1 - G, -H3) , new Point(L4d - data2, L1 - G, -H / Math.Cos(P) + (L4d - data2) * Math.Tan(P)) };
-                ulong a = CCreateObject.CreatePline(ref data[0], data.Length, true);
-                Point[] data1 = new Point[4] { new Point(-data5,L2+L1-G,-H/ Math.Cos(P)-data5* Math.Tan(P)) , new Point(-data5, L2 + L1 - G, -H3) , new Point(L4d - data5, L2 + L1 - G, -H3) , new Point(L4d - data5, L2 + L1 - G, -H/ Math.Cos(P)+(L4d - data5)* Math.Tan(P)) };
-                ulong b = CCreateObject.CreatePline(ref data1[0], data1.Length, true);
-                Point[] data13a = new Point[4] { new Point(-data5,L2+L1-G,-H / Math.Cos(P) - data5 * Math.Tan(P)) , new Point(-data5, L2 + L1 - G, -H3) , new Point(-(data5 - L5d), L2 + L1 - G, -H3) , new Point(-(data5 - L5d), L2 + L1 - G, -H / Math.Cos(P) - (data5 - L5d) * Math.Tan(P)) };
-                ulong c = CCreateObject.CreatePline(ref data13a[0], data13a.Length, true);
-                Point[] data14a = new Point[4] { new Point(-data7,L1+L2+L3-G,-H / Math.Cos(P) - data7 * Math.Tan(P)) , new Point(-data7, L1 + L2 + L3 - G, -H3) , new Point(-(data7 - L5d), L1 + L2 + L3 -G, -H3) , new Point(-(data7 - L5d), L1 + L2 + L3 - G, -H / Math.Cos(P) - (data7 - L5d) * Math.Tan(P)) };
-                ulong dd = CCreateObject.CreatePline(ref data14a[0], data14a.Length, true);
-                Point[] data15a = new Point[4] { new Point(L4d -data5- L5d,L1+L2-G,-H / Math.Cos(P) + (L4d - data5 - L5d) * Math.Tan(P)) , new Point(L4d - data5 - L5d, L1 + L2 - G, -H3) , new Point(L4d -data5, L1 + L2 - G, -H3) , new Point(L4d -data5, L1 + L2 - G, -H / Math.Cos(P) + (L4d - data5) * Math.Tan(P)) };
-                ulong e = CCreateObject.CreatePline(ref data15a[0], data15a.Length, true);
-                Point[] data16a = new Point[4] { new Point(-(data7 - L4d + L5d),L1+L2+L3-G,-H / Math.Cos(P) - (data7 - L4d + L5d) * Math.Tan(P)) , new Point(-(data7 - L4d + L5d), L1 + L2 + L3 - G, -H3) , new Point(-(data7 - L4d),L1+L2+L3-G,-H3) , new Point(-(data7 - L4d),L1+L2+L3-G,-H / Math.Cos(P) - (data7 - L4d) * Math.Tan(P)) };
-                ulong f = CCreateObject.CreatePline(ref data16a[0], data16a.Length, true);
-                ulong[] idstemp = new ulong[] { a, b };
-                ulong[] idstemp2 = new ulong[] { c, dd };
-                ulong[] idstemp3 = new ulong[] { e, f };
+                Point[] profile1 = new Point[4] { new Point(-data2,L1-G,-H/ Math.Cos(P)-data2* Math.Tan(P)) , new Point(-data2, L1 - G, -H3) , new Point(L4d - data2, L1 - G, -H3) , new Point(L4d - data2, L1 - G, -H / Math.Cos(P) + (L4d - data2) * Math.Tan(P)) };
+                ulong pline1 = CCreateObject.CreatePline(ref profile1[0], profile1.Length, true);
+                Point[] profile2 = new Point[4] { new Point(-data5,L2+L1-G,-H/ Math.Cos(P)-data5* Math.Tan(P)) , new Point(-data5, L2 + L1 - G, -H3) , new Point(L4d - data5, L2 + L1 - G, -H3) , new Point(L4d - data5, L2 + L1 - G, -H/ Math.Cos(P)+(L4d - data5)* Math.Tan(P)) };
+                ulong pline2 = CCreateObject.CreatePline(ref profile2[0], profile2.Length, true);
+                Point[] profile3 = new Point[4] { new Point(-data5,L2+L1-G,-H / Math.Cos(P) - data5 * Math.Tan(P)) , new Point(-data5, L2 + L1 - G, -H3) , new Point(-(data5 - L5d), L2 + L1 - G, -H3) , new Point(-(data5 - L5d), L2 + L1 - G, -H / Math.Cos(P) - (data5 - L5d) * Math.Tan(P)) };
+                ulong pline3 = CCreateObject.CreatePline(ref profile3[0], profile3.Length, true);
+                Point[] profile4 = new Point[4] { new Point(-data7,L1+L2+L3-G,-H / Math.Cos(P) - data7 * Math.Tan(P)) , new Point(-data7, L1 + L2 + L3 - G, -H3) , new Point(-(data7 - L5d), L1 + L2 + L3 -G, -H3) , new Point(-(data7 - L5d), L1 + L2 + L3 - G, -H / Math.Cos(P) - (data7 - L5d) * Math.Tan(P)) };
+                ulong pline4 = CCreateObject.CreatePline(ref profile4[0], profile4.Length, true);
+                Point[] profile5 = new Point[4] { new Point(L4d -data5- L5d,L1+L2-G,-H / Math.Cos(P) + (L4d - data5 - L5d) * Math.Tan(P)) , new Point(L4d - data5 - L5d, L1 + L2 - G, -H3) , new Point(L4d -data5, L1 + L2 - G, -H3) , new Point(L4d -data5, L1 + L2 - G, -H / Math.Cos(P) + (L4d - data5) * Math.Tan(P)) };
+                ulong pline5 = CCreateObject.CreatePline(ref profile5[0], profile5.Length, true);
+                Point[] profile6 = new Point[4] { new Point(-(data7 - L4d + L5d),L1+L2+L3-G,-H / Math.Cos(P) - (data7 - L4d + L5d) * Math.Tan(P)) , new Point(-(data7 - L4d + L5d), L1 + L2 + L3 - G, -H3) , new Point(-(data7 - L4d),L1+L2+L3-G,-H3) , new Point(-(data7 - L4d),L1+L2+L3-G,-H / Math.Cos(P) - (data7 - L4d) * Math.Tan(P)) };
+                ulong pline6 = CCreateObject.CreatePline(ref profile6[0], profile6.Length, true);
+                ulong[] idstemp = new ulong[] { pline1, pline2 };
+                ulong[] idstemp2 = new ulong[] { pline3, pline4 };
+                ulong[] idstemp3 = new ulong[] { pline5, pline6 };
                 //拉伸构建立体边框
                 ulong s1 = CCreateObject.LoftSolid(ref idstemp[0], idstemp.Length);
                 ulong s2 = CCreateObject.LoftSolid(ref idstemp2[0], idstemp2.Length);
@@ -63,12 +63,12 @@ namespace DrawMethod_FBT_ZT_TS_N
                 ulong ss3 = CCreateObject.BoolUnion(ref idstemp4[0], idstemp4.Length);
 
 
-                CCreateObject.ObjectDelete(a);
-                CCreateObject.ObjectDelete(b);
-                CCreateObject.ObjectDelete(c);
-                CCreateObject.ObjectDelete(dd);
-                CCreateObject.ObjectDelete(e);
-                CCreateObject.ObjectDelete(f);
+                CCreateObject.ObjectDelete(pline1);
+                CCreateObject.ObjectDelete(pline2);
+                CCreateObject.ObjectDelete(pline3);
+                CCreateObject.ObjectDelete(pline4);
+                CCreateObject.ObjectDelete(pline5);
+                CCreateObject.ObjectDelete(pline6);
                 CCreateObject.ObjectTransform_Z(ss3, angle);
                 CCreateObject.ObjectMove(ss3, new Point(0, 0, 0), new Point(x, y, z));
 
