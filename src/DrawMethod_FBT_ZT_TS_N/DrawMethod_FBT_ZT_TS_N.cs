@@ -30,37 +30,37 @@ namespace DrawMethod_FBT_ZT_TS_N
                 double L3d = W1 / Math.Sin(B);
                 double L4d = W2 / Math.Sin(B);
                 double L5d = W3 / Math.Sin(B);
-                double data2 = L3d + (G - L1) * Math.Tan(Math.PI / 2 - B);
-                double data5 = L3d - (L1 + L2 - G) * Math.Tan(Math.PI / 2 - B);
-                double data7 = L3d - (L1 + L2 + L3 - G) * Math.Tan(Math.PI / 2 - B);
+                double offset1 = L3d + (G - L1) * Math.Tan(Math.PI / 2 - B);
+                double offset2 = L3d - (L1 + L2 - G) * Math.Tan(Math.PI / 2 - B);
+                double offset3 = L3d - (L1 + L2 + L3 - G) * Math.Tan(Math.PI / 2 - B);
                 double x = d["x"];//插入点x
                 double y = d["y"];//插入点y
                 double z = d["z"];//插入点z
                 double angle = d["北偏角"] + B - Math.PI / 2;
 
-                Point[] profile1 = new Point[4] { new Point(-data2,L1-G,-H/ Math.Cos(P)-data2* Math.Tan(P)) , new Point(-data2, L1 - G, -H3) , new Point(L4d - data2, L1 - G, -H3) , new Point(L4d - data2, L1 - G, -H / Math.Cos(P) + (L4d - data2) * Math.Tan(P)) };
+                Point[] profile1 = new Point[4] { new Point(-offset1,L1-G,-H/ Math.Cos(P)-offset1* Math.Tan(P)) , new Point(-offset1, L1 - G, -H3) , new Point(L4d - offset1, L1 - G, -H3) , new Point(L4d - offset1, L1 - G, -H / Math.Cos(P) + (L4d - offset1) * Math.Tan(P)) };
                 ulong pline1 = CCreateObject.CreatePline(ref profile1[0], profile1.Length, true);
-                Point[] profile2 = new Point[4] { new Point(-data5,L2+L1-G,-H/ Math.Cos(P)-data5* Math.Tan(P)) , new Point(-data5, L2 + L1 - G, -H3) , new Point(L4d - data5, L2 + L1 - G, -H3) , new Point(L4d - data5, L2 + L1 - G, -H/ Math.Cos(P)+(L4d - data5)* Math.Tan(P)) };
+                Point[] profile2 = new Point[4] { new Point(-offset2,L2+L1-G,-H/ Math.Cos(P)-offset2* Math.Tan(P)) , new Point(-offset2, L2 + L1 - G, -H3) , new Point(L4d - offset2, L2 + L1 - G, -H3) , new Point(L4d - offset2, L2 + L1 - G, -H/ Math.Cos(P)+(L4d - offset2)* Math.Tan(P)) };
                 ulong pline2 = CCreateObject.CreatePline(ref profile2[0], profile2.Length, true);
-                Point[] profile3 = new Point[4] { new Point(-data5,L2+L1-G,-H / Math.Cos(P) - data5 * Math.Tan(P)) , new Point(-data5, L2 + L1 - G, -H3) , new Point(-(data5 - L5d), L2 + L1 - G, -H3) , new Point(-(data5 - L5d), L2 + L1 - G, -H / Math.Cos(P) - (data5 - L5d) * Math.Tan(P)) };
+                Point[] profile3 = new Point[4] { new Point(-offset2,L2+L1-G,-H / Math.Cos(P) - offset2 * Math.Tan(P)) , new Point(-offset2, L2 + L1 - G, -H3) , new Point(-(offset2 - L5d), L2 + L1 - G, -H3) , new Point(-(offset2 - L5d), L2 + L1 - G, -H / Math.Cos(P) - (offset2 - L5d) * Math.Tan(P)) };
                 ulong pline3 = CCreateObject.CreatePline(ref profile3[0], profile3.Length, true);
-                Point[] profile4 = new Point[4] { new Point(-data7,L1+L2+L3-G,-H / Math.Cos(P) - data7 * Math.Tan(P)) , new Point(-data7, L1 + L2 + L3 - G, -H3) , new Point(-(data7 - L5d), L1 + L2 + L3 -G, -H3) , new Point(-(data7 - L5d), L1 + L2 + L3 - G, -H / Math.Cos(P) - (data7 - L5d) * Math.Tan(P)) };
+                Point[] profile4 = new Point[4] { new Point(-offset3,L1+L2+L3-G,-H / Math.Cos(P) - offset3 * Math.Tan(P)) , new Point(-offset3, L1 + L2 + L3 - G, -H3) , new Point(-(offset3 - L5d), L1 + L2 + L3 -G, -H3) , new Point(-(offset3 - L5d), L1 + L2 + L3 - G, -H / Math.Cos(P) - (offset3 - L5d) * Math.Tan(P)) };
                 ulong pline4 = CCreateObject.CreatePline(ref profile4[0], profile4.Length, true);
-                Point[] profile5 = new Point[4] { new Point(L4d -data5- L5d,L1+L2-G,-H / Math.Cos(P) + (L4d - data5 - L5d) * Math.Tan(P)) , new Point(L4d - data5 - L5d, L1 + L2 - G, -H3) , new Point(L4d -data5, L1 + L2 - G, -H3) , new Point(L4d -data5, L1 + L2 - G, -H / Math.Cos(P) + (L4d - data5) * Math.Tan(P)) };
+                Point[] profile5 = new Point[4] { new Point(L4d -offset2- L5d,L1+L2-G,-H / Math.Cos(P) + (L4d - offset2 - L5d) * Math.Tan(P)) , new Point(L4d - offset2 - L5d, L1 + L2 - G, -H3) , new Point(L4d -offset2, L1 + L2 - G, -H3) , new Point(L4d -offset2, L1 + L2 - G, -H / Math.Cos(P) + (L4d - offset2) * Math.Tan(P)) };
                 ulong pline5 = CCreateObject.CreatePline(ref profile5[0], profile5.Length, true);
-                Point[] profile6 = new Point[4] { new Point(-(data7 - L4d + L5d),L1+L2+L3-G,-H / Math.Cos(P) - (data7 - L4d + L5d) * Math.Tan(P)) , new Point(-(data7 - L4d + L5d), L1 + L2 + L3 - G, -H3) , new Point(-(data7 - L4d),L1+L2+L3-G,-H3) , new Point(-(data7 - L4d),L1+L2+L3-G,-H / Math.Cos(P) - (data7 - L4d) * Math.Tan(P)) };
+                Point[] profile6 = new Point[4] { new Point(-(offset3 - L4d + L5d),L1+L2+L3-G,-H / Math.Cos(P) - (offset3 - L4d + L5d) * Math.Tan(P)) , new Point(-(offset3 - L4d + L5d), L1 + L2 + L3 - G, -H3) , new Point(-(offset3 - L4d),L1+L2+L3-G,-H3) , new Point(-(offset3 - L4d),L1+L2+L3-G,-H / Math.Cos(P) - (offset3 - L4d) * Math.Tan(P)) };
                 ulong pline6 = CCreateObject.CreatePline(ref profile6[0], profile6.Length, true);
-                ulong[] idstemp = new ulong[] { pline1, pline2 };
-                ulong[] idstemp2 = new ulong[] { pline3, pline4 };
-                ulong[] idstemp3 = new ulong[] { pline5, pline6 };
+                ulong[] loftIds1 = new ulong[] { pline1, pline2 };
+                ulong[] loftIds2 = new ulong[] { pline3, pline4 };
+                ulong[] loftIds3 = new ulong[] { pline5, pline6 };
                 //拉伸构建立体边框
-                ulong s1 = CCreateObject.LoftSolid(ref idstemp[0], idstemp.Length);
-                ulong s2 = CCreateObject.LoftSolid(ref idstemp2[0], idstemp2.Length);
-                ulong s3 = CCreateObject.LoftSolid(ref idstemp3[0], idstemp3.Length);
+                ulong s1 = CCreateObject.LoftSolid(ref loftIds1[0], loftIds1.Length);
+                ulong s2 = CCreateObject.LoftSolid(ref loftIds2[0], loftIds2.Length);
+                ulong s3 = CCreateObject.LoftSolid(ref loftIds3[0], loftIds3.Length);
 
                 //布尔结合板
-                ulong[] idstemp4 = new ulong[] { s1, s2, s3 };
-                ulong ss3 = CCreateObject.BoolUnion(ref idstemp4[0], idstemp4.Length);
+                ulong[] unionIds = new ulong[] { s1, s2, s3 };
+                ulong solid = CCreateObject.BoolUnion(ref unionIds[0], unionIds.Length);
 
 
                 CCreateObject.ObjectDelete(pline1);
@@ -69,20 +69,20 @@ namespace DrawMethod_FBT_ZT_TS_N
                 CCreateObject.ObjectDelete(pline4);
                 CCreateObject.ObjectDelete(pline5);
                 CCreateObject.ObjectDelete(pline6);
-                CCreateObject.ObjectTransform_Z(ss3, angle);
-                CCreateObject.ObjectMove(ss3, new Point(0, 0, 0), new Point(x, y, z));
+                CCreateObject.ObjectTransform_Z(solid, angle);
+                CCreateObject.ObjectMove(solid, new Point(0, 0, 0), new Point(x, y, z));
 
                 foreach (var param in s)
                 {
-                    Tools.AddXData(ss3, param.Key, param.Value);
+                    Tools.AddXData(solid, param.Key, param.Value);
                 }
                 foreach (var param in d)
                 {
-                    Tools.AddXData(ss3, param.Key, param.Value.ToString());
+                    Tools.AddXData(solid, param.Key, param.Value.ToString());
                 }
 
-                Color c2 = (Color)new WebColorConverter().ConvertFromString(s["color"]);
-                Tools.SetObjectColor(ss3, c2.R, c2.G, c2.B);
+                Color color = (Color)new WebColorConverter().ConvertFromString(s["color"]);
+                Tools.SetObjectColor(solid, color.R, color.G, color.B);
             }
             );
         }
